@@ -15,6 +15,7 @@ public class AdmobMainMenu : MonoBehaviour
         // Removes any banner left from an earlier scene before creating the bottom smart banner.
         Prime31.AdMob.destroyBanner();
         Prime31.AdMob.createBanner("ca-app-pub-0000000000000000/0000000000", string.Empty, Prime31.AdMobBanner.SmartBanner, Prime31.AdMobLocation.BottomCenter);
+        StartCoroutine("ReklamGetir");
     }
 
     void Update()   

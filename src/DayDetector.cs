@@ -10,10 +10,11 @@ public class DayDetector : MonoBehaviour {
     {
         yaziIci = rewardPanel.transform.FindChild("yaziIci").GetComponent<Text>();
         // A missing key also reads 0, so the first-entry panel shows and the daily check is
-        // skipped.
+        // skipped; saving it sends the next entry to the daily check.
         if (PlayerPrefs.GetInt("KGirisSayi") == 0)
         {
             ilkGirisPanel.SetActive(true);
+            PlayerPrefs.SetInt("KGirisSayi", 1);
         }
         else
         {

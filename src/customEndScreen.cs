@@ -4,7 +4,6 @@ public class customEndScreen : MonoBehaviour
 {
     void Start()
     {
-        StartCoroutine("ReklamGetir");
     }
 
     // Update is called once per frame

@@ -11,6 +11,7 @@ public class karakterSec : MonoBehaviour {
     public GameObject tutorialPanel;
     void Start()
     {
+        UFE.OnGameBegin += OnGameBegin;
         print("ID: " + id);
         if (Application.loadedLevelName.Contains("TrainingRoomTutorial"))
         {
@@ -148,6 +149,11 @@ public class karakterSec : MonoBehaviour {
         UFE.config.roundOptions.totalRounds = 3;
         UFE.StartGame(1f);
     }
+    void OnDestroy()
+    {
+        UFE.OnGameBegin -= OnGameBegin;
+    }
+
     public void OnGameBegin(CharacterInfo player1, CharacterInfo player2, StageOptions stage)
     {
         Debug.Log("Basladi");
