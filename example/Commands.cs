@@ -27,6 +27,8 @@ public static class Commands
                     return Say("no scene " + argument);
                 else
                     Application.LoadLevel(argument);
+                // The load takes effect at the end of this frame; the next is the new scene's first.
+                Host.Frame();
                 break;
             case "click":
                 if (!(GameObject.Find(argument) is GameObject target))
@@ -78,7 +80,8 @@ public static class Commands
         var parts = new List<string> { target.name + (target.activeSelf ? string.Empty : " (inactive)") };
         if (target.transform.parent != null)
             parts.Add("under " + target.transform.parent.name);
-        parts.Add("position " + target.transform.position + ", rotation " + target.transform.localEulerAngles);
+        if (target.transform.position.magnitude + target.transform.localEulerAngles.magnitude > 0)
+            parts.Add("position " + target.transform.position + ", rotation " + target.transform.localEulerAngles);
         if (target.GetComponent<RectTransform>() is RectTransform rect)
             parts.Add("anchored " + rect.anchoredPosition3D);
         if (target.GetComponent<Text>() is Text text)

@@ -31,6 +31,8 @@ namespace UnityEngine
 
         public override int GetHashCode() => System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this);
 
+        public override string ToString() => name + " (" + GetType().FullName + ")";
+
         public static T Instantiate<T>(T original) where T : Object
         {
             GameObject copy = ((GameObject)(Object)original).CloneTree(null);
