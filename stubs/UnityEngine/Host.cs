@@ -210,7 +210,8 @@ namespace UnityEngine
             }
             catch (Exception e)
             {
-                Debug.Log((e is TargetInvocationException ? e.InnerException : e).ToString());
+                Exception error = e is TargetInvocationException ? e.InnerException : e;
+                Debug.Log(error.GetType().Name + ": " + error.Message + "\n  " + error.StackTrace?.Split('\n')[0].Trim());
             }
         }
     }
