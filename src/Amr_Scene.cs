@@ -48,6 +48,7 @@ public class Amr_Scene : MonoBehaviour
     public bool isReady;
     public bool giveReward;
     public static bool isWatched;
+    static Amr_Scene kept;
 
     #endregion
 
@@ -91,8 +92,6 @@ public class Amr_Scene : MonoBehaviour
                 enabled = true;
                 reklamIzleMarket = GameObject.FindGameObjectWithTag("ReklamIzleMarket").GetComponent<Button>();
                 success = GameObject.Find("OdulEkrani");
-                // Adds another listener every time this scene loads, so repeat visits can show the
-                // video more than once per click.
                 reklamIzleMarket.onClick.AddListener(() =>
                 {
                     ReklamGoster();
@@ -104,7 +103,14 @@ public class Amr_Scene : MonoBehaviour
         private void Awake()
         {
             // Persisting means Awake and Start run only on the first scene; later scenes are
-            // handled in OnLevelWasLoaded.
+            // handled in OnLevelWasLoaded. The copy that a later load of MainMenu brings gives way
+            // to the kept one.
+            if (kept)
+            {
+                DestroyImmediate(gameObject);
+                return;
+            }
+            kept = this;
             DontDestroyOnLoad(this.gameObject);
 
             if (Application.loadedLevelName.Contains("MainMenu"))

@@ -209,8 +209,9 @@ public class JobTests : GameTest
     [Fact]
     public void J12_AmrVideoPaysAndShowsTheRewardScreen()
     {
+        // Back from the market, the kept Amr_Scene serves the menu's new chest and button.
         Start("MainMenu");
-        Do("wait 2.1");
+        Do("load MarketSahne", "load MainMenu", "wait 2.1");
         Assert.True(Find("ChestBul").activeSelf);
         Do("click ReklamButton", "wait 0.1");
         Assert.Equal(500, Coins);
@@ -219,7 +220,9 @@ public class JobTests : GameTest
         Find("Amr_Scene").GetComponent<Amr_Scene>().OyunIciReklam();
         Assert.Equal(1, Printed("AMR: interstitial shown"));
         Do("pause", "resume", "quit");
+        Assert.Equal(1, Printed("AMR: onPause"));
         Assert.Contains(string.Join("\n", "AMR: onPause", "AMR: onStop", "AMR: onStart", "AMR: onResume", "AMR: onDestroy"), output.ToString());
+        Assert.DoesNotContain("Exception", output.ToString());
     }
 
     [Fact]

@@ -175,7 +175,7 @@ namespace UnityEngine
                 Send(behaviour, "OnEnable");
         }
 
-        static void Kill(GameObject gameObject)
+        internal static void Kill(GameObject gameObject)
         {
             if (gameObject.destroyed)
                 return;

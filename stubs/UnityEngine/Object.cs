@@ -44,6 +44,9 @@ namespace UnityEngine
         // Takes effect at the end of the frame.
         public static void Destroy(Object obj) => Host.doomed.Add((GameObject)obj);
 
+        // At once: OnDestroy sent and the object gone before the caller goes on.
+        public static void DestroyImmediate(Object obj) => Host.Kill((GameObject)obj);
+
         public static void DontDestroyOnLoad(Object target) => ((GameObject)target).kept = true;
     }
 
