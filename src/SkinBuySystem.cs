@@ -53,6 +53,7 @@ public class SkinBuySystem : MonoBehaviour, IPointerClickHandler
                 return;
             }
             PlayerPrefs.SetInt("UserMoney", userMoney - skinler[index].value);
+            GameObject.Find("UserMoney").GetComponent<Text>().text = PlayerPrefs.GetInt("UserMoney") + " C";
             PlayerPrefs.SetString("UserSkin" + skinler[index].skinName, skinler[index].skinName);
             skinler[index].isPurchased = true;
             skinler[index].tickImage.GetComponent<CanvasGroup>().alpha = 1f;

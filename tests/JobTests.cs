@@ -96,6 +96,7 @@ public class JobTests : GameTest
         Assert.False(Find("BuyButton").GetComponent<BuySystem>().enabled);
         Do("click SkinBuyButton");
         Assert.Equal(200, Coins);
+        Assert.Equal("200 C", TextOf("UserMoney"));
         Assert.Equal(2, PlayerPrefs.GetInt("chrNum"));
         Assert.Equal(1, TickOf("Shadow"));
 
