@@ -47,6 +47,7 @@ public class Amr_Scene : MonoBehaviour
     public GameObject sandik;
     public bool isReady;
     public bool giveReward;
+    bool videoCompleted;
     public static bool isWatched;
     static Amr_Scene kept;
 
@@ -216,7 +217,7 @@ public class Amr_Scene : MonoBehaviour
     public void hideBanner()
     {
 
-        BannerView.hideBanner();
+        BannerView?.hideBanner();
 
     }
 
@@ -325,8 +326,9 @@ public class Amr_Scene : MonoBehaviour
     public void didCompleteRewardedVideo()
     {
       
-      // In endless mode finishing the video only sets the static flag for the game to read; coins
-      // are paid on dismiss in other modes.
+      // Finishing the video earns the reward that dismiss pays; in endless mode it also sets the
+      // static flag for the game to read.
+      videoCompleted = true;
       if(EndlessSystem.isEndless == true)
         {
             isWatched = true;
@@ -337,7 +339,13 @@ public class Amr_Scene : MonoBehaviour
     public void didDismissRewardedVideo()
     {
         Debug.Log("Rewarded Video Dismissed");
-        // Dismiss pays the reward whether or not the video was completed.
+        // Dismiss pays the reward only for a video that was completed.
+        if(!videoCompleted)
+        {
+            Gecikme();
+            return;
+        }
+        videoCompleted = false;
         if(EndlessSystem.isEndless == true)
         {
             isWatched = true;

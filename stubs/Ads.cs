@@ -117,6 +117,10 @@ namespace AMR
         static Action rewardedVideoDismiss;
         static Action rewardedVideoComplete;
 
+        // Set by a test: the player closes the next rewarded video before it ends, so only its
+        // dismiss is called back.
+        public static bool closeNextRewardedVideo;
+
         public static void startWithConfig(AMRSdkConfig config) => Debug.Log("AMR: started " + config.ApplicationIdAndroid);
 
         public static void setOnInterstitialDismiss(Action onDismiss) => interstitialDismiss = onDismiss;
@@ -143,7 +147,9 @@ namespace AMR
         {
             if (!StubAd.Show(ref rewardedVideoReady, "AMR: rewarded video"))
                 return;
-            rewardedVideoComplete?.Invoke();
+            if (!closeNextRewardedVideo)
+                rewardedVideoComplete?.Invoke();
+            closeNextRewardedVideo = false;
             rewardedVideoDismiss?.Invoke();
         }
 

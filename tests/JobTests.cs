@@ -217,6 +217,11 @@ public class JobTests : GameTest
         Do("click ReklamButton", "wait 0.1");
         Assert.Equal(500, Coins);
         Assert.Equal(1, AlphaOf("OdulEkrani"));
+        // A video closed before it ends pays nothing.
+        AMR.AMRSDK.closeNextRewardedVideo = true;
+        Do("wait 1.1", "click ReklamButton", "wait 0.1");
+        Assert.Equal(2, Printed("AMR: rewarded video shown"));
+        Assert.Equal(500, Coins);
 
         Find("Amr_Scene").GetComponent<Amr_Scene>().OyunIciReklam();
         Assert.Equal(1, Printed("AMR: interstitial shown"));
