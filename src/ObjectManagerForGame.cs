@@ -47,8 +47,7 @@ public class ObjectManagerForGame : MonoBehaviour
     public List<GameObject> capes = new List<GameObject>();
 
     /// <summary>
-    /// Gets each set instance added by Start and again by every Cikar call; entries are never
-    /// removed, so it grows with each refit and keeps references to destroyed sets.
+    /// The fitted set instances; Cikar replaces them with the new ones.
     /// </summary>
     public List<GameObject> kiyafetler = new List<GameObject>();
 
@@ -72,11 +71,9 @@ public class ObjectManagerForGame : MonoBehaviour
         this.tempHeadSet.transform.SetParent(this.head.transform);
         this.tempLeftFootSet.transform.SetParent(this.leftFoot.transform);
         this.tempRightFootSet.transform.SetParent(this.rightFoot.transform);
-        // The third entry is the leftFootSet prefab, not its instance, so this list does not hold
-        // the fitted left foot.
         this.kiyafetler.Add(this.tempRightHandSet);
         this.kiyafetler.Add(this.tempLeftHandSet);
-        this.kiyafetler.Add(this.leftFootSet);
+        this.kiyafetler.Add(this.tempLeftFootSet);
         this.kiyafetler.Add(this.tempRightFootSet);
         this.kiyafetler.Add(this.tempHeadSet);
         this.tempRightHandSet.transform.localPosition = new Vector3(0f, 0f, 0f);
@@ -199,6 +196,8 @@ public class ObjectManagerForGame : MonoBehaviour
         UnityEngine.Object.Destroy(this.tempLeftHandSet);
         UnityEngine.Object.Destroy(this.tempLeftFootSet);
         UnityEngine.Object.Destroy(this.tempHeadSet);
+        this.kiyafetler.Clear();
+        this.capes.Clear();
         this.tempRightHandSet = UnityEngine.Object.Instantiate<GameObject>(this.rightHandSet);
         this.tempLeftHandSet = UnityEngine.Object.Instantiate<GameObject>(this.leftHandSet);
         this.tempLeftFootSet = UnityEngine.Object.Instantiate<GameObject>(this.leftFootSet);
@@ -211,7 +210,7 @@ public class ObjectManagerForGame : MonoBehaviour
         this.tempRightFootSet.transform.SetParent(this.rightFoot.transform);
         this.kiyafetler.Add(this.tempRightHandSet);
         this.kiyafetler.Add(this.tempLeftHandSet);
-        this.kiyafetler.Add(this.leftFootSet);
+        this.kiyafetler.Add(this.tempLeftFootSet);
         this.kiyafetler.Add(this.tempRightFootSet);
         this.kiyafetler.Add(this.tempHeadSet);
         this.tempRightHandSet.transform.localPosition = new Vector3(0f, 0f, 0f);
@@ -229,9 +228,9 @@ public class ObjectManagerForGame : MonoBehaviour
         this.tempHeadSet.transform.localPosition = new Vector3(0f, 0f, 0f);
         this.tempHeadSet.transform.localEulerAngles = new Vector3(322.1315f, 357.8324f, 1.494379f);
         this.tempHeadSet.transform.localScale = new Vector3(1f, 1f, 1f);
-        // Unlike Start, this check leaves out TrainingRoomTutorial and has no EndlessMode branch,
-        // and it uses the Santa Hat pose that Start applies only in the tutorial.
-        if (Application.loadedLevelName.Contains("MainMenu") || Application.loadedLevelName.Contains("skin") || Application.loadedLevelName.Contains("opponent"))
+        // The scenes are those of Start, but the Santa Hat gets the pose that Start applies only in
+        // the tutorial.
+        if (Application.loadedLevelName.Contains("MainMenu") || Application.loadedLevelName.Contains("skin") || Application.loadedLevelName.Contains("opponent") || Application.loadedLevelName.Contains("TrainingRoomTutorial"))
         {
             for (int i = 0; i < this.tempHeadSet.transform.childCount; i++)
             {
@@ -246,7 +245,7 @@ public class ObjectManagerForGame : MonoBehaviour
                 }
             }
         }
-        if (Application.loadedLevelName.Contains("TrainingRoom"))
+        if (Application.loadedLevelName.Contains("TrainingRoom") || Application.loadedLevelName.Contains("EndlessMode"))
         {
             this.tempRightHandSet.GetComponent<SetSystem>().rootParent = base.transform.parent.gameObject;
             this.tempLeftHandSet.GetComponent<SetSystem>().rootParent = base.transform.parent.gameObject;
@@ -255,7 +254,7 @@ public class ObjectManagerForGame : MonoBehaviour
             this.tempHeadSet.GetComponent<SetSystem>().rootParent = base.transform.parent.gameObject;
             this.tempHeadSet.transform.localEulerAngles = new Vector3(0f, 0f, 0f);
         }
-        if (Application.loadedLevelName.Contains("opponent"))
+        if (Application.loadedLevelName.Contains("opponent") || Application.loadedLevelName.Contains("TrainingRoomTutorial"))
         {
             this.tempRightHandSet.GetComponent<SetSystem>().rootParent = base.gameObject;
             this.tempLeftHandSet.GetComponent<SetSystem>().rootParent = base.gameObject;
@@ -263,12 +262,13 @@ public class ObjectManagerForGame : MonoBehaviour
             this.tempRightFootSet.GetComponent<SetSystem>().rootParent = base.gameObject;
             this.tempHeadSet.GetComponent<SetSystem>().rootParent = base.gameObject;
         }
-        // Capes are added to the list but not repositioned here, unlike in Start.
         for (int j = 0; j < this.tempHeadSet.transform.childCount; j++)
         {
             if (this.tempHeadSet.transform.GetChild(j).name.Contains("Cape"))
             {
                 this.capes.Add(this.tempHeadSet.transform.GetChild(j).gameObject);
+                this.tempHeadSet.transform.GetChild(j).transform.localPosition = new Vector3(0.1206001f, -0.1025f, 0.07140001f);
+                this.tempHeadSet.transform.GetChild(j).transform.localEulerAngles = new Vector3(54.51843f, 305.6778f, 48.66756f);
             }
         }
     }

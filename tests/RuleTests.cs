@@ -169,11 +169,20 @@ public class RuleTests : GameTest
     [InlineData("EndlessMode", "Player")]
     [InlineData("opponent", "OpponentFighter")]
     [InlineData("TrainingRoomTutorial", "Fighter")]
-    public void ObjectManager_EachSceneSetsTheRootParentOfItsSets(string scene, string rootParent)
+    public void ObjectManager_EachSceneSetsTheRootParentOfItsSetsAndCikarFitsThemTheSame(string scene, string rootParent)
     {
         Start(scene);
-        foreach (string bone in new[] { "LeftHand", "RightHand", "Head", "LeftFoot", "RightFoot" })
-            Assert.Equal(rootParent, Find(bone).transform.GetChild(0).GetComponent<SetSystem>().rootParent.name);
+        Transform head = Find("Head").transform;
+        string Pose() => head.GetChild(0).localEulerAngles + " " + head.GetChild(0).Find("Helmet").localEulerAngles;
+        string[] RootParents() => new[] { "LeftHand", "RightHand", "Head", "LeftFoot", "RightFoot" }
+            .Select(bone => Find(bone).transform.GetChild(0).GetComponent<SetSystem>().rootParent.name).ToArray();
+        string pose = Pose();
+        Assert.All(RootParents(), name => Assert.Equal(rootParent, name));
+        // Cikar refits the sets as Start fitted them.
+        head.parent.GetComponent<ObjectManagerForGame>().Cikar();
+        Host.Frame();
+        Assert.All(RootParents(), name => Assert.Equal(rootParent, name));
+        Assert.Equal(pose, Pose());
     }
 
     [Fact]
