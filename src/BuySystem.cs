@@ -67,9 +67,8 @@ public class BuySystem : MonoBehaviour, IPointerClickHandler
     {
         if (PlayerPrefs.GetString("Cape") != string.Empty)
         {
-            // Matches by Contains, not equality, so a saved name that is a substring of several
-            // object names picks the first in list order; Find returns null if nothing matches.
-            ShopProducts.Products p = shopProducts.products.Find(x => x.objectName.Contains(PlayerPrefs.GetString("Cape")));
+            // The saved name is the product's objectName; Find returns null if nothing matches.
+            ShopProducts.Products p = shopProducts.products.Find(x => x.objectName == PlayerPrefs.GetString("Cape"));
             p.productModel.SetActive(true);
 
             for (int i = 0; i < shopProducts.products.Count; i++)
@@ -86,7 +85,7 @@ public class BuySystem : MonoBehaviour, IPointerClickHandler
 
         if (PlayerPrefs.GetString("Foot") != string.Empty)
         {
-            ShopProducts.Products p = shopProducts.products.Find(x => x.objectName.Contains(PlayerPrefs.GetString("Foot")));
+            ShopProducts.Products p = shopProducts.products.Find(x => x.objectName == PlayerPrefs.GetString("Foot"));
             p.productModel.SetActive(true);
             // Foot and gauntlet items have a second model (the other side); both must be shown.
             p.productModel2.SetActive(true);
@@ -108,7 +107,7 @@ public class BuySystem : MonoBehaviour, IPointerClickHandler
 
         if (PlayerPrefs.GetString("Gauntlet") != string.Empty)
         {
-            ShopProducts.Products p = shopProducts.products.Find(x => x.objectName.Contains(PlayerPrefs.GetString("Gauntlet")));
+            ShopProducts.Products p = shopProducts.products.Find(x => x.objectName == PlayerPrefs.GetString("Gauntlet"));
             p.productModel.SetActive(true);
             p.productModel2.SetActive(true);
 
@@ -128,7 +127,7 @@ public class BuySystem : MonoBehaviour, IPointerClickHandler
 
         if (PlayerPrefs.GetString("Head") != string.Empty)
         {
-            ShopProducts.Products p = shopProducts.products.Find(x => x.objectName.Contains(PlayerPrefs.GetString("Head")));
+            ShopProducts.Products p = shopProducts.products.Find(x => x.objectName == PlayerPrefs.GetString("Head"));
             p.productModel.SetActive(true);
 
             for (int i = 0; i < shopProducts.products.Count; i++)

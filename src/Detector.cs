@@ -197,9 +197,7 @@ public class Detector : MonoBehaviour
 
     }
     /// <summary>
-    /// Keeps an active model only if its name matches the equipped item of every area; because each
-    /// check overwrites the previous one, a model stays active only when it passes the last (Foot)
-    /// check.
+    /// Keeps an active model only if its name matches the equipped item of its area.
     /// </summary>
     public void ObjeKapat()
     {
@@ -217,7 +215,7 @@ public class Detector : MonoBehaviour
                 {
                     urunler.products[i].productModel.SetActive(true);
                 }
-                else
+                else if (urunler.products[i].alan == ShopProducts.Products.Area.Weapon)
                 {
                     urunler.products[i].productModel.SetActive(false);
                 }
@@ -226,7 +224,7 @@ public class Detector : MonoBehaviour
                 {
                     urunler.products[i].productModel.SetActive(true);
                 }
-                else
+                else if (urunler.products[i].alan == ShopProducts.Products.Area.Gauntlet)
                 {
                     urunler.products[i].productModel.SetActive(false);
                 }
@@ -235,7 +233,7 @@ public class Detector : MonoBehaviour
                 {
                     urunler.products[i].productModel.SetActive(true);
                 }
-                else
+                else if (urunler.products[i].alan == ShopProducts.Products.Area.Cape)
                 {
                     urunler.products[i].productModel.SetActive(false);
                 }
@@ -244,7 +242,7 @@ public class Detector : MonoBehaviour
                 {
                     urunler.products[i].productModel.SetActive(true);
                 }
-                else
+                else if (urunler.products[i].alan == ShopProducts.Products.Area.Head)
                 {
                     urunler.products[i].productModel.SetActive(false);
                 }
@@ -253,7 +251,7 @@ public class Detector : MonoBehaviour
                 {
                     urunler.products[i].productModel.SetActive(true);
                 }
-                else
+                else if (urunler.products[i].alan == ShopProducts.Products.Area.Foot)
                 {
                     urunler.products[i].productModel.SetActive(false);
                 }
