@@ -3,11 +3,11 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// One test a job, J1 to J16 of the design, from the job's start to its result.
+// One test a job, from the job's start to its result.
 public class JobTests : GameTest
 {
     [Fact]
-    public void J1_MainMenuShowsTheSavedCoinsAndResetsEndlessMode()
+    public void MainMenuShowsTheSavedCoinsAndResetsEndlessMode()
     {
         PlayerPrefs.SetInt("UserMoney", 750);
         PlayerPrefs.SetInt("Can", 3);
@@ -21,7 +21,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J2_FirstEntryThenTheDailyReward()
+    public void FirstEntryThenTheDailyReward()
     {
         Start("MainMenu");
         Assert.True(Find("IlkGirisPanel").activeSelf);
@@ -44,7 +44,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J3_CentringAProductShowsItAndPreviewsItsModel()
+    public void CentringAProductShowsItAndPreviewsItsModel()
     {
         Environment.SetEnvironmentVariable("LANG", "tr_TR.UTF-8");
         PlayerPrefs.SetString("UserWeaponSanta Hat", "Santa Hat");
@@ -63,7 +63,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J4_BuyingAndEquippingGear()
+    public void BuyingAndEquippingGear()
     {
         PlayerPrefs.SetInt("UserMoney", 500);
         Start("MarketSahne");
@@ -88,7 +88,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J5_SkinsAreBoughtAndEquippedByTheirOwnButton()
+    public void SkinsAreBoughtAndEquippedByTheirOwnButton()
     {
         PlayerPrefs.SetInt("UserMoney", 1000);
         Start("MarketSahne");
@@ -105,7 +105,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J6_BackToTheMenuHandsOverTheCatalogue()
+    public void BackToTheMenuHandsOverTheCatalogue()
     {
         Start("MarketSahne");
         var catalogue = Find("ShopProducts").GetComponent<ShopProducts>().products;
@@ -115,7 +115,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J7_OpponentSelect()
+    public void OpponentSelect()
     {
         PlayerPrefs.SetInt("rakipID", 1);
         Start("opponent");
@@ -145,7 +145,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J8_TheOpponentListScrollsWhileADirectionIsHeld()
+    public void TheOpponentListScrollsWhileADirectionIsHeld()
     {
         Start("opponent");
         Do("click RightButton", "wait 1");
@@ -158,7 +158,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J9_GearSetsAreFittedToTheBonesAndRefitted()
+    public void GearSetsAreFittedToTheBonesAndRefitted()
     {
         Start("MainMenu");
         Assert.Equal(new[] { "LeftHandSet(Clone)", "RightHandSet(Clone)", "HeadSet(Clone)", "LeftFootSet(Clone)", "RightFootSet(Clone)" },
@@ -178,7 +178,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J10_StartingAStoryFightAndTheTutorial()
+    public void StartingAStoryFightAndTheTutorial()
     {
         karakterSec.id = 2;
         karakterSec.rakip = 4;
@@ -197,7 +197,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J11_TheEndScreenLeadsBackToTheOpponents()
+    public void TheEndScreenLeadsBackToTheOpponents()
     {
         Start("TrainingRoom");
         Do("end");
@@ -208,7 +208,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J12_AmrVideoPaysAndShowsTheRewardScreen()
+    public void AmrVideoPaysAndShowsTheRewardScreen()
     {
         // Back from the market, the kept Amr_Scene serves the menu's new chest and button.
         Start("MainMenu");
@@ -232,7 +232,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J13_HeyzapVideoPaysAndShowsTheRewardPanel()
+    public void HeyzapVideoPaysAndShowsTheRewardPanel()
     {
         Start("MainMenu");
         Do("click RewardedButton");
@@ -243,7 +243,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J14_AdMobBannerAndInterstitials()
+    public void AdMobBannerAndInterstitials()
     {
         Start("MainMenu");
         Assert.Equal(1, Printed("AdMob: SmartBanner created at BottomCenter"));
@@ -256,7 +256,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J15_LabelsFollowTheDeviceLanguage()
+    public void LabelsFollowTheDeviceLanguage()
     {
         Environment.SetEnvironmentVariable("LANG", "ru_RU.UTF-8");
         Start("MainMenu");
@@ -267,7 +267,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J16_TheBirdFliesLeftThroughItsSpriteSheet()
+    public void TheBirdFliesLeftThroughItsSpriteSheet()
     {
         Start("MainMenu");
         Transform bird = Find("Bird").transform;
