@@ -79,11 +79,7 @@ public class karakterSec : MonoBehaviour {
         UFE.SetPlayer1(UFE.config.characters[_index]);
         UFE.SetPlayer2(UFE.config.characters[0]);
         UFE.StartTrainingMode(1);
-        int _stage = 0;
-        if (_stage == 0)
-        {
-            UFE.SetStage("TrainingRoomYGT");
-        }
+        UFE.SetStage("TrainingRoomYGT");
         UFE.StartGame(1f);
     }
 
