@@ -53,10 +53,6 @@ public class ObjectManagerForGame : MonoBehaviour
 
     public List<string> isimler = new List<string>();
 
-    public ObjectManagerForGame()
-    {
-    }
-
     private void Start()
     {
         // Instances are created first and parented afterwards, so each copy starts at its prefab's

@@ -51,10 +51,6 @@ public class ShopProducts : MonoBehaviour
         public Text valueText;
 
         public bool isPurchased;
-
-        public Products()
-        {
-        }
     }
 
     public Button buyButton;
@@ -108,10 +104,6 @@ public class ShopProducts : MonoBehaviour
     public GameObject helmet;
 
     public GameObject foot;
-
-    public ShopProducts()
-    {
-    }
 
     public void BackToMenu()
     {

@@ -13,10 +13,6 @@ public class kusAnim : MonoBehaviour
 
     private float pos;
 
-    public kusAnim()
-    {
-    }
-
     private void Start()
     {
         this.offset = base.gameObject.transform.GetComponent<Renderer>().material.GetTextureOffset("_MainTex");

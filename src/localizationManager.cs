@@ -18,10 +18,6 @@ public class localizationManager : MonoBehaviour
 
     private string yazi = "start";
 
-    public localizationManager()
-    {
-    }
-
     private void Start()
     {
         switch (Application.systemLanguage)
